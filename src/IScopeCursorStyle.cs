@@ -1,0 +1,41 @@
+namespace TwinCAT.Scope2.Communications
+{
+    /// <summary>
+    /// The interface representing a scope cursor style.
+    /// </summary>
+    public interface IScopeCursorStyle
+    {
+        int ColorValue
+        {
+            get;
+            set;
+        }
+
+        int Width
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// A bool, so only two orientations can be stored.
+        /// </summary>
+        bool Orientation
+        {
+            get;
+            set;
+        }
+
+        string Name
+        {
+            get;
+            set;
+        }
+
+        string Comment
+        {
+            get;
+            set;
+        }
+    }
+}

@@ -1,0 +1,3 @@
+namespace TwinCAT.Scope2.Communications
+{
+}

@@ -1,0 +1,39 @@
+using System.Text;
+using TwinCAT.Ads;
+
+namespace TwinCAT.Scope2.Communications
+{
+   /// <summary>
+   /// Holds the server's working folder path.
+   /// </summary>
+   public class ServerWorkfolder
+   {
+      public string Workfolder;
+
+      public ServerWorkfolder(string workfolder)
+      {
+         this.Workfolder = workfolder;
+      }
+
+      public ServerWorkfolder(AdsStream stream)
+      {
+         AdsBinaryReader reader = new AdsBinaryReader(stream);
+         // Reading uses the ADS string coding. ToBytes writes raw UTF-8 with no length, so the two
+         // formats differ.
+         this.Workfolder = reader.ReadString();
+         reader.Close();
+      }
+
+      public byte[] ToBytes()
+      {
+         // An empty folder gives an empty array. A null folder throws.
+         return Encoding.UTF8.GetBytes(Workfolder);
+      }
+
+      public AdsStream ToAdsStream()
+      {
+         AdsStream stream = new AdsStream(ToBytes());
+         return stream;
+      }
+   }
+}
