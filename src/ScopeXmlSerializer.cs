@@ -36,9 +36,8 @@ namespace TwinCAT.Scope2.Communications
         /// <param name="file">The file to write on.</param>
         public static void WriteScope(IScopeView scope, string file)
         {
-            // FileMode.Truncate requires the file to exist already and empties it before writing;
-            // a path with no file throws instead of creating one.
-            using (FileStream fs = File.Open(file, FileMode.Truncate))
+            // FileMode.Create makes a new file, or empties an existing one before writing.
+            using (FileStream fs = File.Open(file, FileMode.Create))
             {
                 WriteScope(scope, fs);
             }
