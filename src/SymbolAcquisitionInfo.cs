@@ -134,10 +134,11 @@ namespace TwinCAT.Scope2.Communications
 				}
 				else
 				{
-					// When the split gives exactly four parts, parts 1 and 2 are taken as the
-					// lower and upper bounds. Bounds 2 and 7 give 7 - 2 + 1 = 6 elements.
+					// When the split, with empty parts left out, gives exactly four parts, parts 1
+					// and 2 are taken as the lower and upper bounds. "ARRAY [2..7] OF INT" gives
+					// 7 - 2 + 1 = 6 elements.
 					// Int32.Parse throws FormatException if either part is not an integer.
-					string[] sa = adsInfo.Type.Split( '[', '.', ']' );
+					string[] sa = adsInfo.Type.Split( new char[] { '[', '.', ']' }, StringSplitOptions.RemoveEmptyEntries );
 					if ( sa.Length == 4 )
 					{
 						int startindex = Int32.Parse( sa[1] );
@@ -279,7 +280,7 @@ namespace TwinCAT.Scope2.Communications
 					}
 					else
 					{
-						string[] sa = adsInfo.Type.Split( '[', '.', ']' );
+						string[] sa = adsInfo.Type.Split( new char[] { '[', '.', ']' }, StringSplitOptions.RemoveEmptyEntries );
 						if ( sa.Length == 4 )
 						{
 							int startindex = Int32.Parse( sa[1] );
@@ -395,7 +396,7 @@ namespace TwinCAT.Scope2.Communications
 				isArray = ( symbol.Type.Contains( "ARRAY" ) || symbol.Type.EndsWith( "TYPE_ARR" ) );
 				if ( isArray )
 				{
-					string[] sa = symbol.Type.Split( '[', '.', ']' );
+					string[] sa = symbol.Type.Split( new char[] { '[', '.', ']' }, StringSplitOptions.RemoveEmptyEntries );
 					if ( sa.Length == 4 )
 					{
 						int startindex = Int32.Parse( sa[1] );
