@@ -70,26 +70,14 @@ namespace TwinCAT.Scope2.Communications.Tests
 		}
 
 		[Fact]
-		public void SaveToNewFileAndLoadKeepsTheView()
+		public void SaveToNewFileOrOverALongerOneAndLoadKeepsTheView()
 		{
 			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".sv2");
 			try
 			{
 				ScopeXmlSerializer.WriteScope(BuildView(), file);
 				AssertSameView(ScopeXmlSerializer.ReadScope(file));
-			}
-			finally
-			{
-				File.Delete(file);
-			}
-		}
 
-		[Fact]
-		public void SaveOverALongerFileReplacesIt()
-		{
-			string file = Path.GetTempFileName();
-			try
-			{
 				File.WriteAllText(file, new string(' ', 100000) + "<tail/>");
 				ScopeXmlSerializer.WriteScope(BuildView(), file);
 				AssertSameView(ScopeXmlSerializer.ReadScope(file));
