@@ -278,7 +278,7 @@ namespace TwinCAT.Scope2.Communications
 			AdsBinaryWriter writer = new AdsBinaryWriter(stream);
 
 			this.Write(writer);
-			writer.Close();
+			writer.Flush();
 
 			return stream;
 		}

@@ -540,11 +540,13 @@ namespace TwinCAT.Scope2.Communications
         }
 
         /// <summary>
-        /// The Legend flag is not copied here, so a style created from an interface always has
-        /// Legend false.
+        /// IScopeChartStyle has no Legend flag, so it is taken only from another
+        /// ScopeChartStyleSerializable; a style created from any other interface has Legend false.
         /// </summary>
         public ScopeChartStyleSerializable(IScopeChartStyle istyle)
         {
+            if (istyle is ScopeChartStyleSerializable)
+                this.Legend = ((ScopeChartStyleSerializable)istyle).Legend;
             this.BackgroundColorValue = istyle.BackgroundColorValue;
             this.BorderColorValue = istyle.BorderColorValue;
             this.IsSmooth = istyle.IsSmooth;

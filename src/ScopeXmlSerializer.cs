@@ -68,9 +68,8 @@ namespace TwinCAT.Scope2.Communications
         /// <returns>A <see cref="IScopeView"/> from reading the file.</returns>
         public static IScopeView ReadScope(string file)
         {
-            // The file is opened for read and write access even though it is only read, so a
-            // read-only file or one locked by another writer makes this throw.
-            using (FileStream fs = File.Open(file, FileMode.Open, FileAccess.ReadWrite))
+            // The file is opened for reading only, so a read-only file can be loaded.
+            using (FileStream fs = File.Open(file, FileMode.Open, FileAccess.Read))
             {
                 return ReadScope(fs);
             }
@@ -83,9 +82,8 @@ namespace TwinCAT.Scope2.Communications
         /// <returns>A <see cref="IScopeView"/> from reading the stream.</returns>
         public static IScopeView ReadScope(Stream stream)
         {
-            // CommonAppDataPath is joined by plain string concatenation with no separator, so the
-            // file name is appended directly to the last folder name.
-            string tempFile = Application.CommonAppDataPath + "interim.sv2";
+            // The temporary file lies inside the CommonAppDataPath folder.
+            string tempFile = Path.Combine(Application.CommonAppDataPath, "interim.sv2");
             // The temporary file takes the upgraded XML and is deleted when closed; its initial
             // size is 1.3 times the input length, for example 10000 bytes gives 13000.
             // stream.Length requires a seekable stream.
@@ -116,17 +114,18 @@ namespace TwinCAT.Scope2.Communications
             long inStreamPosition = inStream.Position;
             string rawXML = new StreamReader(inStream, true).ReadToEnd();
             XmlDocument doc = new XmlDocument();
-            // Clearing the resolver stops external DTDs and entities from being fetched while the
-            // document loads.
+            // Clearing the resolver stops external DTDs and entities from being fetched, and the
+            // reader's default settings refuse a DTD, while the document loads.
             doc.XmlResolver = null;
-            doc.LoadXml(rawXML);
+            doc.Load(XmlReader.Create(new StringReader(rawXML)));
 
             // Only the first Version element below the root is used. If it is missing, the
-            // assertion only fires in debug builds and the next line throws a
-            // NullReferenceException.
+            // assertion only fires in debug builds and the file is refused as invalid.
             XmlNode verNode = doc.SelectSingleNode("ScopeViewSerializable//Version");
             System.Diagnostics.Debug.Assert(verNode != null, "Version-node not found!");
-            if (verNode.InnerText == ScopeXmlSerializer.ActualVersion)
+            if (verNode == null)
+                throw new ApplicationException(TwinCAT.Scope2.Communications.Properties.Resources.Exception_Message_InvalidScopeFile);
+            else if (verNode.InnerText == ScopeXmlSerializer.ActualVersion)
             {
                 inStream.Position = inStreamPosition;
                 doc.Save(outStream);

@@ -22,8 +22,8 @@ namespace TwinCAT.Scope2.Communications
         double axisMin;
         double axisMax;
         /// <summary>
-        /// ScaleFactor is set by neither constructor, so it stays 0 on a new instance and on a
-        /// copy.
+        /// ScaleFactor stays 0 on a new instance. IScopeYAxisStyle has no ScaleFactor, so a copy
+        /// takes it only from another ScopeYAxisStyleSerializable.
         /// </summary>
         float scaleFactor;
         bool shwowCursorValue;
@@ -65,7 +65,7 @@ namespace TwinCAT.Scope2.Communications
 
         /// <summary>
         /// This constructor does not chain to this(), so any field it leaves unset keeps the CLR
-        /// default. ScaleFactor, for example, is not copied and ends up 0.
+        /// default.
         /// </summary>
         public ScopeYAxisStyleSerializable(IScopeYAxisStyle istyle)
         {
@@ -87,6 +87,8 @@ namespace TwinCAT.Scope2.Communications
             this.Logarithmic = istyle.Logarithmic;
             this.Comment = istyle.Comment;
             this.showName = istyle.ShowName;
+            if (istyle is ScopeYAxisStyleSerializable)
+                this.ScaleFactor = ((ScopeYAxisStyleSerializable)istyle).ScaleFactor;
         }
 
         #region IScopeYAxisStyle Members

@@ -18,9 +18,8 @@ namespace TwinCAT.Scope2.Communications
       public ServerWorkfolder(AdsStream stream)
       {
          AdsBinaryReader reader = new AdsBinaryReader(stream);
-         // Reading uses the ADS string coding. ToBytes writes raw UTF-8 with no length, so the two
-         // formats differ.
-         this.Workfolder = reader.ReadString();
+         // The rest of the stream is the folder as raw UTF-8 with no length, as ToBytes writes it.
+         this.Workfolder = Encoding.UTF8.GetString(reader.ReadBytes((int)(stream.Length - stream.Position)));
          reader.Close();
       }
 

@@ -45,6 +45,7 @@ namespace TwinCAT.Scope2.Communications
 		public SymbolAcquisitionInfo( TwinCAT.TypeSystem.ISymbol adsInfo )
 		{
 			scope2DataType = DataTypeConverter.AdsToScope2Datatype( (adsInfo.DataType as Ads.TypeSystem.DataType).DataTypeId );
+			datatype = (adsInfo.DataType as Ads.TypeSystem.DataType).DataTypeId;
 			indexGroup = adsInfo.IndexGroup;
 			indexOffset = adsInfo.IndexOffset;
 			name = adsInfo.InstancePath;
@@ -80,6 +81,7 @@ namespace TwinCAT.Scope2.Communications
 		public SymbolAcquisitionInfo( SymbolAcquisitionInfo adsInfo )
 		{
 			comment = adsInfo.Comment;
+			datatype = adsInfo.datatype;
 			// A BIGTYPE of 1, 2, 4 or 8 bytes is recorded as an unsigned integer of the same
 			// width. For example, a 4-byte structure becomes UINT32. Any other size goes through
 			// the general converter.
@@ -163,6 +165,9 @@ namespace TwinCAT.Scope2.Communications
 			isReference = adsInfo.isReference;
 			isTcComInterfacePointer = adsInfo.isTcComInterfacePointer;
 			isTypeGuid = adsInfo.isTypeGuid;
+			netId = adsInfo.netId;
+			port = adsInfo.port;
+			subSymbolCount = adsInfo.subSymbolCount;
 		}
 
 		/// <summary>
@@ -191,6 +196,7 @@ namespace TwinCAT.Scope2.Communications
 		public SymbolAcquisitionInfo( TcAdsSymbolInfo adsInfo )
 		{
 			comment = adsInfo.Comment;
+			datatype = adsInfo.Datatype;
 			if ( adsInfo.Datatype == AdsDatatypeId.ADST_BIGTYPE )
 			{
 				// Only symbols that expose ITcAdsSymbol3 can resolve the element type of a BIGTYPE
@@ -306,6 +312,7 @@ namespace TwinCAT.Scope2.Communications
 		public SymbolAcquisitionInfo( TwinCAT.TypeSystem.ISymbol adsInfo, Ads.AmsNetId netId, int port )
 		{
 			scope2DataType = DataTypeConverter.AdsToScope2Datatype( (adsInfo.DataType as Ads.TypeSystem.DataType).DataTypeId );
+			datatype = (adsInfo.DataType as Ads.TypeSystem.DataType).DataTypeId;
 			indexGroup = adsInfo.IndexGroup;
 			indexOffset = adsInfo.IndexOffset;
 			name = adsInfo.InstancePath;

@@ -51,8 +51,9 @@ namespace TwinCAT.Scope2.Communications
 
             XmlSerializer serializer = new XmlSerializer(typeof(SymbolAcquisitionInfoCollection));
             XmlTextReader reader = new XmlTextReader(new StringReader(symbolCollectionString));
-            // Stops the reader from resolving external resources, such as a DTD, that the input
-            // refers to.
+            // DTDs are refused and no resolver is set, so the input can neither expand entities
+            // nor pull in external resources while being read.
+            reader.DtdProcessing = DtdProcessing.Prohibit;
             reader.XmlResolver = null;
             
             // Input whose root element does not match this type returns null instead of throwing.

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using TwinCAT.Ads;
 using Xunit;
 
 namespace TwinCAT.Scope2.Communications.Tests
@@ -37,6 +38,8 @@ namespace TwinCAT.Scope2.Communications.Tests
 
 			byte[] buffer = block.ToAdsBuffer();
 			var read = new DataBlock<int>(buffer, ops);
+			AdsStream stream = block.ToAdsStream();
+			stream.Position = 0;
 
 			Assert.Equal(1, block.IndexOfMinValue);
 			Assert.Equal(2, block.IndexOfMaxValue);
@@ -49,6 +52,7 @@ namespace TwinCAT.Scope2.Communications.Tests
 			Assert.Equal(2, read.IndexOfMaxValue);
 			Assert.Equal(new[] { 5, -3, 9, -3, 9 }, read.Samples.Select(p => p.yValue));
 			Assert.Equal(1040, read.Samples[4].xTime);
+			Assert.Equal(read.Samples.Select(p => p.yValue), new DataBlock<int>(new BinaryReader(stream), ops).Samples.Select(p => p.yValue));
 		}
 
 		[Fact]

@@ -99,9 +99,7 @@ namespace TwinCAT.Scope2.Communications.Tests
 		public void ServerTraceLevelAndWorkfolder()
 		{
 			var level = new ServerTraceLevel(new AdsStream(new ServerTraceLevel(SourceLevels.Warning).ToBytes()));
-			var prefixed = new MemoryStream();
-			new BinaryWriter(prefixed).Write("C:\\Daten\\Ä");
-			var folder = new ServerWorkfolder(new AdsStream(prefixed.ToArray()));
+			var folder = new ServerWorkfolder(new ServerWorkfolder("C:\\Daten\\Ä").ToAdsStream());
 
 			Assert.Equal(SourceLevels.Warning, level.Level);
 			Assert.Equal("C:\\Daten\\Ä", folder.Workfolder);

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
+using System.Xml;
 using Xunit;
 
 namespace TwinCAT.Scope2.Communications.Tests
@@ -16,6 +17,8 @@ namespace TwinCAT.Scope2.Communications.Tests
 			var view = new ScopeViewSerializable { Title = "Machine", SortPriority = 2 };
 			var chart = new ScopeChartSerializable { Name = "Drives" };
 			var axis = new ScopeYAxisSerializable { Name = "Speed" };
+			chart.Style.Legend = true;
+			axis.Style.ScaleFactor = 2.5f;
 			foreach (var type in new[] { Scope2DataType.UINT8, Scope2DataType.UINT16 })
 			{
 				var channel = new ScopeChannelSerializable { Name = "MAIN.n" + type };
@@ -50,6 +53,8 @@ namespace TwinCAT.Scope2.Communications.Tests
 			Assert.Equal("Drives", chart.Name);
 			var axis = Assert.Single(chart.YAxes);
 			Assert.Equal("Speed", axis.Name);
+			Assert.True(chart.Style.Legend);
+			Assert.Equal(2.5f, axis.Style.ScaleFactor);
 			Assert.Equal(2, axis.Channels.Count);
 			Assert.Equal("MAIN.nUINT16", axis.Channels[1].Acquisition.SymbolName);
 			Assert.Equal(Scope2DataType.UINT16, axis.Channels[1].Acquisition.DataType);
@@ -143,6 +148,7 @@ namespace TwinCAT.Scope2.Communications.Tests
 			var error = Assert.Throws<ApplicationException>(() => ReadText(xml));
 
 			Assert.Equal("The file is not a valid scope file.", error.Message);
+			Assert.Throws<XmlException>(() => ReadText(xml.Replace("?>", "?><!DOCTYPE ScopeViewSerializable [<!ENTITY a \"x\">]>")));
 		}
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Xml;
 using TwinCAT.Ads;
 using TwinCAT.Ads.TypeSystem;
 using TwinCAT.TypeSystem;
@@ -58,6 +59,7 @@ namespace TwinCAT.Scope2.Communications.Tests
 			Assert.Null(SymbolAcquisitionInfoCollection.DeserializeFromXmlString(""));
 			Assert.Null(TargetSymbolInfoCollection.DeserializeFromXmlString("<Other />"));
 			Assert.Null(SymbolAcquisitionInfoCollection.DeserializeFromXmlString(new TargetSymbolInfoCollection().ToXmlString()));
+			Assert.Throws<XmlException>(() => SymbolAcquisitionInfoCollection.DeserializeFromXmlString("<!DOCTYPE SymbolAcquisitionInfoCollection [<!ENTITY a \"x\">]><SymbolAcquisitionInfoCollection />"));
 		}
 
 		[Fact]
@@ -85,6 +87,7 @@ namespace TwinCAT.Scope2.Communications.Tests
 			var symbol = new Symbol { DataType = new DataType { DataTypeId = AdsDatatypeId.ADST_INT32, IsPointer = true }, InstancePath = "MAIN.refValue", TypeName = "REFERENCE TO DINT", Size = 4, Category = DataTypeCategory.Reference };
 
 			var info = new SymbolAcquisitionInfo(symbol, AmsNetId.Local, 852);
+			var copy = new SymbolAcquisitionInfo(info);
 
 			Assert.Equal(Scope2DataType.INT32, info.Scope2Datatype);
 			Assert.Equal("127.0.0.1.1.1", info.NetId);
@@ -92,6 +95,9 @@ namespace TwinCAT.Scope2.Communications.Tests
 			Assert.True(info.IsReference);
 			Assert.True(info.IsPointer);
 			Assert.False(info.IsArray);
+			Assert.Equal(Scope2DataType.INT32, copy.Scope2Datatype);
+			Assert.Equal("127.0.0.1.1.1", copy.NetId);
+			Assert.Equal(852, copy.Port);
 		}
 
 		[Fact]
@@ -106,6 +112,7 @@ namespace TwinCAT.Scope2.Communications.Tests
 			Assert.Equal(Scope2DataType.UINT32, new SymbolAcquisitionInfo(bigType).Scope2Datatype);
 			Assert.Equal(Scope2DataType.VOID, new SymbolAcquisitionInfo(oddBigType).Scope2Datatype);
 			Assert.Equal(5, new SymbolAcquisitionInfo(filled).ArrayLength);
+			Assert.Equal(5, new SymbolAcquisitionInfo(filled).SubSymbolCount);
 			Assert.False(new SymbolAcquisitionInfo(notFilled).IsArray);
 			Assert.Equal(0, new SymbolAcquisitionInfo(notFilled).ArrayLength);
 			Assert.True(new SymbolAcquisitionInfo(named).IsArray);
@@ -137,6 +144,7 @@ namespace TwinCAT.Scope2.Communications.Tests
 
 			Assert.True(info.IsArray);
 			Assert.Equal(6, info.ArrayLength);
+			Assert.Equal(Scope2DataType.INT16, new SymbolAcquisitionInfo(info).Scope2Datatype);
 		}
 
 		[Fact]
