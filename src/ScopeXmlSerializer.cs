@@ -400,7 +400,8 @@ namespace TwinCAT.Scope2.Communications
         {
             TextReader textReader = new StringReader(text);
             XmlSerializer serializer = new XmlSerializer(typeof(ScopeViewSerializable));
-            ScopeViewSerializable scope = (ScopeViewSerializable)serializer.Deserialize(textReader);
+            // The reader's default settings refuse a DTD.
+            ScopeViewSerializable scope = (ScopeViewSerializable)serializer.Deserialize(XmlReader.Create(textReader));
             return scope;
 
         }

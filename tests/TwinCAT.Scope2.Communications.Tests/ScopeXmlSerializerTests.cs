@@ -148,7 +148,9 @@ namespace TwinCAT.Scope2.Communications.Tests
 			var error = Assert.Throws<ApplicationException>(() => ReadText(xml));
 
 			Assert.Equal("The file is not a valid scope file.", error.Message);
-			Assert.Throws<XmlException>(() => ReadText(xml.Replace("?>", "?><!DOCTYPE ScopeViewSerializable [<!ENTITY a \"x\">]>")));
+			string withDtd = xml.Replace("?>", "?><!DOCTYPE ScopeViewSerializable [<!ENTITY a \"x\">]>");
+			Assert.Throws<XmlException>(() => ReadText(withDtd));
+			Assert.IsType<XmlException>(Assert.Throws<InvalidOperationException>(() => ScopeXmlSerializer.ReadScopeFromString(withDtd)).InnerException);
 		}
 	}
 }
