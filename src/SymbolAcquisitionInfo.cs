@@ -44,8 +44,8 @@ namespace TwinCAT.Scope2.Communications
 		/// </summary>
 		public SymbolAcquisitionInfo( TwinCAT.TypeSystem.ISymbol adsInfo )
 		{
-			scope2DataType = DataTypeConverter.AdsToScope2Datatype( (adsInfo.DataType as Ads.TypeSystem.DataType).DataTypeId );
 			datatype = (adsInfo.DataType as Ads.TypeSystem.DataType).DataTypeId;
+			scope2DataType = DataTypeConverter.AdsToScope2Datatype( datatype );
 			indexGroup = adsInfo.IndexGroup;
 			indexOffset = adsInfo.IndexOffset;
 			name = adsInfo.InstancePath;
@@ -311,8 +311,8 @@ namespace TwinCAT.Scope2.Communications
 		/// </summary>
 		public SymbolAcquisitionInfo( TwinCAT.TypeSystem.ISymbol adsInfo, Ads.AmsNetId netId, int port )
 		{
-			scope2DataType = DataTypeConverter.AdsToScope2Datatype( (adsInfo.DataType as Ads.TypeSystem.DataType).DataTypeId );
 			datatype = (adsInfo.DataType as Ads.TypeSystem.DataType).DataTypeId;
+			scope2DataType = DataTypeConverter.AdsToScope2Datatype( datatype );
 			indexGroup = adsInfo.IndexGroup;
 			indexOffset = adsInfo.IndexOffset;
 			name = adsInfo.InstancePath;
