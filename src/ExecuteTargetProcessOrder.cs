@@ -61,8 +61,7 @@ namespace TwinCAT.Scope2.Communications
 		/// <returns>Order in byte[]</returns>
 		public byte[] ToBuffer()
 		{
-			byte[] b = this.ToStream().GetBuffer();
-			return b;
+			return this.ToStream().GetBuffer();
 		}
 		
 		/// <summary>

@@ -96,8 +96,7 @@ namespace TwinCAT.Scope2.Communications
                 XmlSerializer serializer = new XmlSerializer(typeof(ScopeViewSerializable));
                 // Deserialization has to finish inside the using block, because disposing the
                 // temporary file deletes it and closes the stream being read.
-                ScopeViewSerializable scope = (ScopeViewSerializable)serializer.Deserialize(readStream);
-                return scope;
+                return (ScopeViewSerializable)serializer.Deserialize(readStream);
             }
         }
 
@@ -401,8 +400,7 @@ namespace TwinCAT.Scope2.Communications
             TextReader textReader = new StringReader(text);
             XmlSerializer serializer = new XmlSerializer(typeof(ScopeViewSerializable));
             // The reader's default settings refuse a DTD.
-            ScopeViewSerializable scope = (ScopeViewSerializable)serializer.Deserialize(XmlReader.Create(textReader));
-            return scope;
+            return (ScopeViewSerializable)serializer.Deserialize(XmlReader.Create(textReader));
 
         }
 

@@ -31,8 +31,7 @@ namespace TwinCAT.Scope2.Communications
 
       public AdsStream ToAdsStream()
       {
-         AdsStream stream = new AdsStream(ToBytes());
-         return stream;
+         return new AdsStream(ToBytes());
       }
    }
 }

@@ -72,8 +72,7 @@ namespace TwinCAT.Scope2.Communications
 
 		public byte Read( BinaryReader adsReader) 
 		{
-			byte break1 = adsReader.ReadByte() ;
-			return break1;
+			return adsReader.ReadByte();
 		}
 
 		/// <summary>
