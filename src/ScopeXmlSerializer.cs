@@ -372,11 +372,11 @@ namespace TwinCAT.Scope2.Communications
                 XmlNode node;
                 // These strings must match, token for token and in the same order, the text the
                 // XML serializer writes for the ButtonsEnabled flags.
-                string sbuttons1=
+                string oldDefaultButtons =
                     "RunButton PauseButton Splitter1 DisplaywidthTextBox Splitter2 ScrollBackBig ScrollBackSmall ScrollForwardSmall " +
                     "ScrollForwardBig Splitter3 PositionTextBox Splitter4 UndoButton RedoButton Splitter5 CursorButton PanButton " +
                     "ZoomButton UnzoomButton";
-                string sbuttons2 =
+                string newDefaultButtons =
                     "RunButton PauseButton Splitter1 DisplaywidthTextBox Splitter2 ScrollBackBig ScrollBackSmall ScrollForwardSmall " +
                     "ScrollForwardBig Splitter3 PositionTextBox Splitter4 UndoButton RedoButton Splitter5 CursorButton PanButton " +
                     "ZoomButton UnzoomButton PanXYButton ZoomXYButton ZoomOutMaxButton";
@@ -385,8 +385,8 @@ namespace TwinCAT.Scope2.Communications
                     node = chart.SelectSingleNode("Style//EnabledButtons");
                     System.Diagnostics.Debug.Assert(node != null, "EnabledButtons-node not found!");
 
-                    if (node != null && node.InnerText == sbuttons1)
-                        node.InnerText = sbuttons2;
+                    if (node != null && node.InnerText == oldDefaultButtons)
+                        node.InnerText = newDefaultButtons;
                 }
             }
         }
